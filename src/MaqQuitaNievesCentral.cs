@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// Drives this machine's animator from the player's central-contact flag.
+/// </summary>
+public class MaqQuitaNievesCentral : MonoBehaviour {
+
+    public PlayerController player;
+    public Animator anim;
+
+
+    void Awake()
+    {
+        anim = GetComponent<Animator>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (player.playerContactMaqNievesCentral)
+        {
+            // Only ever sets the parameter to true; it is never reset here.
+            anim.SetBool("PlayerContact", player.playerContactMaqNievesCentral);
+
+        }
+
+    }
+}

@@ -1,0 +1,347 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using System.Security.Cryptography;
+
+/// <summary>
+/// Tracks which grab or box trick the rider is in, adds points, names the trick on screen and posts
+/// notifications.
+/// </summary>
+public class TricksManager : MonoBehaviour
+{
+    public PlayerController player;
+
+    /// <summary>
+    /// Each grab flag is set while its trigger is overlapped and cleared on exit; doingTrick falls
+    /// back to false only when all are clear and no flip is held.
+    /// </summary>
+    public bool tail;
+    public bool nose;
+    public bool safety;
+    public bool superman;
+    public bool japan;
+    public bool truckDriver;
+    public bool doubleTail;
+    public bool eagle;
+    public bool upperBox;
+
+    /// <summary>
+    /// Box-edge flags; doingTrickBox clears only when all four are false.
+    /// </summary>
+    public bool BoxUp;
+    public bool BoxDown;
+    public bool BoxBack;
+    public bool BoxForward;
+
+
+    public bool doingTrick;
+    public bool doingTrickBox;
+    public bool doingTrickFlip;
+    public bool doingTrickSpin;
+    public bool trickAccepted;
+
+    /// <summary>
+    /// Points added per second while scoreIncreasing is set, scaled by frame time; e.g. 30 per
+    /// second at 60 fps adds 0.5 per frame.
+    /// </summary>
+    public float pointsPerSecond;
+    public bool scoreIncreasing;
+
+    public Text trick1, trick2;
+
+    // Use this for initialization
+    public void Start()
+    {
+        trick1.text = string.Empty;
+        trick2.text = string.Empty;
+    }
+
+    // Update is called once per frame
+    public void Update()
+    {
+
+        if (scoreIncreasing)
+        {
+            ScoreManager.scoreCount += pointsPerSecond * Time.deltaTime;
+        }
+        // Touching a box, tube or upper machine while a grab is active counts as a crash.
+        if (doingTrick && player.JumpOffTricksBoxOnNoFrontBack)
+        {
+
+            player.crushed = true;
+            print("Crushed por estar haciendo doingtricks y tocar o box o tubo o maq.superior ");
+        }
+        if (!tail && !nose && !safety && !superman && !japan && !truckDriver && !doubleTail && !eagle && !player.flip.flip)
+        {
+            doingTrick = false;
+        }
+        //-------------------------------------
+
+
+        if (!BoxUp && !BoxDown && !BoxBack && !BoxForward)
+        {
+            doingTrickBox = false;
+        }
+
+        //--------------------------------
+        if (player.grounded && !player.crushed)
+        {
+            // A new coroutine starts every grounded frame, so the trick text is cleared one second
+            // after landing and keeps being cleared while on the ground.
+            StartCoroutine(TimeToShowOffText());
+        }
+        //------------------------------------------------
+        //-----------------------------------------------tricks
+        if (doingTrick)
+        {
+            NotificationCenter.DefaultCenter().PostNotification(this, "DoingTrick");
+        }
+        // Only ever set to true here; nothing in this class resets it.
+        trickAccepted |= doingTrick || doingTrickBox || doingTrickFlip || doingTrickSpin;
+        //------------------------------------------
+    }//update
+
+
+    IEnumerator TimeToShowOffText()
+    {
+        yield return new WaitForSeconds(1);
+        trick1.text = string.Empty;
+        trick2.text = string.Empty;
+    }
+
+    /// <summary>
+    /// Runs every physics step while overlapping, so the flat bonus is added repeatedly for as long
+    /// as the trigger is held, not once.
+    /// </summary>
+    public void OnTriggerStay2D(Collider2D joy)
+    {
+
+        // Grab tricks require the air-trick state; box tricks below require the box state instead.
+        if (joy.gameObject.tag == "Trick01" && player.JumpOnTricksOn)
+        {
+            Debug.Log("TAIL");
+            trick1.text = "TAIL";
+            tail = true;
+            ScoreManager.scoreCount += 10;
+
+
+            scoreIncreasing = true;
+
+            doingTrick = true;
+
+            NotificationCenter.DefaultCenter().PostNotification(this, "Trick01");
+        }
+        else if (joy.gameObject.tag == "Trick02" && player.JumpOnTricksOn)
+        {
+            print("NOSE");
+            trick1.text = "NOSE";
+            nose = true;
+            ScoreManager.scoreCount += 15;
+
+            scoreIncreasing = true;
+
+            doingTrick = true;
+            NotificationCenter.DefaultCenter().PostNotification(this, "Trick02");
+        }
+        else if (joy.gameObject.tag == "Trick03" && player.JumpOnTricksOn)
+        {
+            print("SAFETY");
+            trick1.text = "SAFETY";
+            safety = true;
+            ScoreManager.scoreCount += 11;
+
+
+            scoreIncreasing = true;
+
+            doingTrick = true;
+            NotificationCenter.DefaultCenter().PostNotification(this, "Trick03");
+        }
+
+        else if (joy.gameObject.tag == "Trick04" && player.JumpOnTricksOn)
+        {
+            print("SUPERMAN");
+            trick1.text = "SUPERMAN";
+            superman = true;
+            ScoreManager.scoreCount += 10;
+
+
+            scoreIncreasing = true;
+
+            doingTrick = true;
+            NotificationCenter.DefaultCenter().PostNotification(this, "Trick04");
+        }
+        else if (joy.gameObject.tag == "Trick05" && player.JumpOnTricksOn)
+        {
+            print("JAPAN");
+            trick1.text = "JAPAN";
+            japan = true;
+            ScoreManager.scoreCount += 16;
+
+
+            scoreIncreasing = true;
+
+            doingTrick = true;
+            NotificationCenter.DefaultCenter().PostNotification(this, "Trick05");
+        }
+
+        else if (joy.gameObject.tag == "Trick06" && player.JumpOnTricksOn)
+        {
+            print("TRUCKDRIVER");
+            trick1.text = "TRUCK DRIVER";
+            truckDriver = true;
+            ScoreManager.scoreCount += 17;
+
+
+            scoreIncreasing = true;
+
+            doingTrick = true;
+            NotificationCenter.DefaultCenter().PostNotification(this, "Trick06");
+        }
+        else if (joy.gameObject.tag == "Trick07" && player.JumpOnTricksOn)
+        {
+            // This trick adds no flat bonus, only the per-second rate.
+            print("DOUBLETAIL");
+            trick1.text = "DOUBLE TAIL";
+            doubleTail = true;
+
+            scoreIncreasing = true;
+
+            doingTrick = true;
+            NotificationCenter.DefaultCenter().PostNotification(this, "Trick07");
+        }
+        else if (joy.gameObject.tag == "Trick08" && player.JumpOnTricksOn)
+        {
+            print("EAGLE");
+            trick1.text = "EAGLE";
+            eagle = true;
+            ScoreManager.scoreCount += 16;
+
+
+            scoreIncreasing = true;
+
+            doingTrick = true;
+            NotificationCenter.DefaultCenter().PostNotification(this, "Trick08");
+        }
+
+        //-------------------------------------------------borderes de cajones
+
+        else if (joy.gameObject.tag == "TrickBoxUp" && player.JumpOffTricksBoxOnNoFrontBack)
+        {
+            print("NUGGET");
+            trick1.text = "NUGGET";
+            BoxUp = true;
+            ScoreManager.scoreCount += 16;
+
+
+            scoreIncreasing = true;
+
+            doingTrickBox = true;
+            NotificationCenter.DefaultCenter().PostNotification(this, "TrickBoxUp");
+        }
+
+        else if (joy.gameObject.tag == "TrickBoxDown" && player.JumpOffTricksBoxOnNoFrontBack)
+        {
+            print("DOWNSOUL");
+            trick1.text = "DOWNSOUL";
+            BoxDown = true;
+
+            ScoreManager.scoreCount += 16;
+            scoreIncreasing = true;
+
+
+            doingTrickBox = true;
+            NotificationCenter.DefaultCenter().PostNotification(this, "TrickBoxDown");
+        }
+
+        else if (joy.gameObject.tag == "TrickBoxForward" && player.JumpOffTricksBoxOnNoFrontBack)
+        {
+            print("NOSE SLIDE");
+            trick1.text = "NOSE SLIDE";
+            BoxForward = true;
+
+            ScoreManager.scoreCount += 16;
+            scoreIncreasing = true;
+
+            doingTrickBox = true;
+            NotificationCenter.DefaultCenter().PostNotification(this, "TrickBoxForward");
+        }
+
+        else if (joy.gameObject.tag == "TrickBoxBack" && player.JumpOffTricksBoxOnNoFrontBack)
+        {
+            print("TAIL SLIDE");
+            trick1.text = "TAIL SLIDE";
+            BoxBack = true;
+
+            ScoreManager.scoreCount += 16;
+            scoreIncreasing = true;
+
+            doingTrickBox = true;
+            NotificationCenter.DefaultCenter().PostNotification(this, "TrickBoxBack");
+        }
+
+    }
+
+    /// <summary>
+    /// Leaving any trick trigger stops the per-second score, even if another trick trigger is still
+    /// overlapped.
+    /// </summary>
+    public void OnTriggerExit2D(Collider2D joy)
+    {
+
+
+        switch (joy.gameObject.tag)
+        {
+            case "Trick01":
+                scoreIncreasing = false;
+                tail = false;
+                break;
+            case "Trick02":
+                scoreIncreasing = false;
+                nose = false;
+                break;
+            case "Trick03":
+                scoreIncreasing = false;
+                safety = false;
+                break;
+            case "Trick04":
+                scoreIncreasing = false;
+                superman = false;
+                break;
+            case "Trick05":
+                scoreIncreasing = false;
+                japan = false;
+                break;
+            case "Trick06":
+                scoreIncreasing = false;
+                truckDriver = false;
+                break;
+            case "Trick07":
+                scoreIncreasing = false;
+                doubleTail = false;
+                break;
+            case "Trick08":
+                scoreIncreasing = false;
+                eagle = false;
+                break;
+            case "TrickBoxUp":
+                scoreIncreasing = false;
+                BoxUp = false;
+                break;
+            case "TrickBoxDown":
+                scoreIncreasing = false;
+                BoxDown = false;
+                break;
+            case "TrickBoxForward":
+                scoreIncreasing = false;
+                BoxForward = false;
+                break;
+            case "TrickBoxBack":
+                scoreIncreasing = false;
+                BoxBack = false;
+                break;
+        }
+
+
+    }
+}//class
