@@ -1,0 +1,1 @@
+public class Lvl01Goals : LevelGoals<Lvl01Goals> { }

@@ -1,0 +1,1 @@
+public class Lvl02Goals : LevelGoals<Lvl02Goals> { }

@@ -1,0 +1,1 @@
+public class Lvl03Goals : LevelGoals<Lvl03Goals> { }

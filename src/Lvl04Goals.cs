@@ -1,0 +1,1 @@
+public class Lvl04Goals : LevelGoals<Lvl04Goals> { }

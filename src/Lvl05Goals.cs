@@ -1,0 +1,1 @@
+public class Lvl05Goals : LevelGoals<Lvl05Goals> { }

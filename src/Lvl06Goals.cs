@@ -1,0 +1,1 @@
+public class Lvl06Goals : LevelGoals<Lvl06Goals> { }

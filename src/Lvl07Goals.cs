@@ -1,0 +1,1 @@
+public class Lvl07Goals : LevelGoals<Lvl07Goals> { }

@@ -1,0 +1,1 @@
+public class Lvl08Goals : LevelGoals<Lvl08Goals> { }

@@ -1,0 +1,1 @@
+public class Lvl09Goals : LevelGoals<Lvl09Goals> { }

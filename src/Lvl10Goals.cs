@@ -1,0 +1,1 @@
+public class Lvl10Goals : LevelGoals<Lvl10Goals> { }

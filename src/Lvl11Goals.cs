@@ -1,0 +1,1 @@
+public class Lvl11Goals : LevelGoals<Lvl11Goals> { }

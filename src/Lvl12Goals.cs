@@ -1,0 +1,1 @@
+public class Lvl12Goals : LevelGoals<Lvl12Goals> { }

@@ -1,0 +1,1 @@
+public class Lvl13Goals : LevelGoals<Lvl13Goals> { }

@@ -1,0 +1,1 @@
+public class Lvl14Goals : LevelGoals<Lvl14Goals> { }

@@ -1,0 +1,1 @@
+public class Lvl15Goals : LevelGoals<Lvl15Goals> { }

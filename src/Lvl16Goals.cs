@@ -1,0 +1,1 @@
+public class Lvl16Goals : LevelGoals<Lvl16Goals> { }

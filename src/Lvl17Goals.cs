@@ -1,0 +1,1 @@
+public class Lvl17Goals : LevelGoals<Lvl17Goals> { }

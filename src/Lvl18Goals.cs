@@ -1,0 +1,1 @@
+public class Lvl18Goals : LevelGoals<Lvl18Goals> { }

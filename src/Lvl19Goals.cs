@@ -1,0 +1,1 @@
+public class Lvl19Goals : LevelGoals<Lvl19Goals> { }

@@ -1,0 +1,1 @@
+public class Lvl20Goals : LevelGoals<Lvl20Goals> { }

@@ -1,0 +1,1 @@
+public class Lvl21Goals : LevelGoals<Lvl21Goals> { }

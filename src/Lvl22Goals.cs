@@ -1,0 +1,1 @@
+public class Lvl22Goals : LevelGoals<Lvl22Goals> { }

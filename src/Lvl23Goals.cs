@@ -1,0 +1,1 @@
+public class Lvl23Goals : LevelGoals<Lvl23Goals> { }

@@ -1,0 +1,1 @@
+public class Lvl24Goals : LevelGoals<Lvl24Goals> { }

@@ -1,0 +1,1 @@
+public class Lvl25Goals : LevelGoals<Lvl25Goals> { }

@@ -1,0 +1,1 @@
+public class Lvl26Goals : LevelGoals<Lvl26Goals> { }

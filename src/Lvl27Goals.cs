@@ -1,0 +1,1 @@
+public class Lvl27Goals : LevelGoals<Lvl27Goals> { }

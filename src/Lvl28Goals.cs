@@ -1,0 +1,1 @@
+public class Lvl28Goals : LevelGoals<Lvl28Goals> { }

@@ -1,0 +1,1 @@
+public class Lvl29Goals : LevelGoals<Lvl29Goals> { }

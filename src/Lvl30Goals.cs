@@ -1,0 +1,1 @@
+public class Lvl30Goals : LevelGoals<Lvl30Goals> { }

@@ -1,0 +1,1 @@
+public class Lvl31Goals : LevelGoals<Lvl31Goals> { }

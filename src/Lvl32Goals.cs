@@ -1,0 +1,1 @@
+public class Lvl32Goals : LevelGoals<Lvl32Goals> { }

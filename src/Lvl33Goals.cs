@@ -1,0 +1,1 @@
+public class Lvl33Goals : LevelGoals<Lvl33Goals> { }

@@ -1,0 +1,1 @@
+public class Lvl34Goals : LevelGoals<Lvl34Goals> { }

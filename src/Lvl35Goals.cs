@@ -1,0 +1,1 @@
+public class Lvl35Goals : LevelGoals<Lvl35Goals> { }

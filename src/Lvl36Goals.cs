@@ -1,0 +1,1 @@
+public class Lvl36Goals : LevelGoals<Lvl36Goals> { }

@@ -1,0 +1,1 @@
+public class Lvl37Goals : LevelGoals<Lvl37Goals> { }
