@@ -57,9 +57,8 @@ public class ControlBugGameOver : MonoBehaviour {
         }
         if (!ohNoSuperBug)
         {
-            // Passing a new enumerator does not match the running instances, so this call does not
-            // stop them.
-            StopCoroutine(SuperBug());
+            // Stops every pending SuperBug started while the state lasted.
+            StopAllCoroutines();
         }
         //------------
 

@@ -17,9 +17,6 @@ public class SceneUnlocked : MonoBehaviour {
         // starts with only the first group open.
         totalStarsLvls = PlayerPrefs.GetFloat("SaveStarsLvls");
         scoreText.text = PlayerPrefs.GetFloat("SaveStarsLvls").ToString();
-        // Runs after the load, so the stored value is overwritten with 120 and every threshold
-        // below is met.
-        UnlockAll();
     }
 
 
