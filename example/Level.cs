@@ -10,7 +10,7 @@ using UnityEngine.UI;
 public class Level
 {
     public PlayerController player;
-    public GameObject body, spin360, spin360Box, snowTail, frontCamera, backCamera, knob, whale;
+    public GameObject body, spin360, spin360Box, snowTail, frontCamera, backCamera, knob;
     public Grounded grounded;
     public GroundedBox groundedBox;
     public Crushed crushed;
@@ -20,7 +20,7 @@ public class Level
     public ElementoInteractivo3 spin;
     public Joystick joystick;
     public TricksManager tricks;
-    public Text pushLabel, jumpLabel, score, trick1, trick2;
+    public Text pushLabel, jumpLabel, score, trick1;
     public ParticleSystem dust, dustSmall, whaleEffect;
     public Collider2D riderCollider, grabCollider, ground, rightLeft, box, tube, helicopter;
     public Animator helicopterAnimator;
@@ -75,7 +75,7 @@ public class Level
         l.tricks.player = l.player;
         l.tricks.pointsPerSecond = 30;
         l.tricks.trick1 = l.trick1 = Object("TrickText1").AddComponent<Text>();
-        l.tricks.trick2 = l.trick2 = Object("TrickText2").AddComponent<Text>();
+        l.tricks.trick2 = Object("TrickText2").AddComponent<Text>();
         foreach (var tag in new[] { "Trick01", "Trick02", "Trick03", "Trick04", "Trick05", "Trick06", "Trick07", "Trick08",
                                     "TrickBoxUp", "TrickBoxDown", "TrickBoxForward", "TrickBoxBack" })
             l.zones[tag] = Surface(tag);
@@ -103,9 +103,9 @@ public class Level
         var smallJump = small.AddComponent<PS_AfterJumpSmall>();
         smallJump.player = l.player;
         smallJump.controlMidle = l.midle;
-        l.whale = Object("PS_Ballena");
-        l.whaleEffect = l.whale.AddComponent<ParticleSystem>();
-        l.whale.AddComponent<PS_Ballena>().player = l.player;
+        var whale = Object("PS_Ballena");
+        l.whaleEffect = whale.AddComponent<ParticleSystem>();
+        whale.AddComponent<PS_Ballena>().player = l.player;
 
         l.Part("MaquinaNieveCentral").AddComponent<MaqQuitaNievesCentral>().player = l.player;
         l.Part("MaquinaNieveFrontal").AddComponent<MaqQuitaNievesFrontal>().player = l.player;
