@@ -67,7 +67,7 @@ public class Level
         l.player.forceButton = l.push;
         l.player.flip = l.flip;
 
-        // The joystick's background has its pivot in the corner; the knob is its first child.
+        // The joystick's background keeps the default centre pivot; the knob is its first child.
         var stick = UI("Joystick", null, 300);
         l.joystick = stick.AddComponent<Joystick>();
         l.knob = UI("Knob", stick.transform, 100);

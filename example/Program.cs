@@ -20,7 +20,7 @@ level.midle.gameObject.SendMessage("OnTriggerExit2D", level.ground);
 Ride("in the air", 0.5f);
 
 // The knob pushed to the left lies on the TAIL zone while the touch lasts.
-level.joystick.OnPointerDown(new PointerEventData { position = new Vector2(0, 150) });
+level.joystick.OnPointerDown(new PointerEventData { position = new Vector2(-150, 0) });
 Ride("tail grab", 1, () => level.knob.SendMessage("OnTriggerStay2D", level.zones["Trick01"]));
 level.knob.SendMessage("OnTriggerExit2D", level.zones["Trick01"]);
 level.joystick.OnPointerUp(new PointerEventData());

@@ -31,10 +31,10 @@ public class Joystick : MonoBehaviour, IDragHandler, IPointerUpHandler, IPointer
             pos.x = (pos.x / bgImg.rectTransform.sizeDelta.x);
             pos.y = (pos.y / bgImg.rectTransform.sizeDelta.y);
 
-            // Shifts to -1..1 for either pivot; with a left pivot (0) pos runs 0..1, so 0.25
+            // Shifts to -1..1 for any pivot; with a left pivot (0) pos runs 0..1, so 0.25
             // becomes -0.5.
-            float x = (bgImg.rectTransform.pivot.x == 1) ? pos.x * 2 + 1 : pos.x * 2 - 1;
-            float y = (bgImg.rectTransform.pivot.y == 1) ? pos.y * 2 + 1 : pos.y * 2 - 1;
+            float x = (pos.x + bgImg.rectTransform.pivot.x - 0.5f) * 2;
+            float y = (pos.y + bgImg.rectTransform.pivot.y - 0.5f) * 2;
 
             InputDirection = new Vector3(x, 0, y);
             // Clamps diagonals to length 1; e.g. (1, 0, 1) becomes about (0.707, 0, 0.707).

@@ -36,8 +36,7 @@ public class PS_Ballena : MonoBehaviour {
             throw new ArgumentNullException(nameof(col));
         }
 
-        // Any collider leaving stops it, not only the player.
-        if (pSBallena.isPlaying)
+        if (col.gameObject.tag == "Player" && pSBallena.isPlaying)
         {
             pSBallena.Stop();
         }

@@ -111,8 +111,8 @@ public class TricksManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs every physics step while overlapping, so the flat bonus is added repeatedly for as long
-    /// as the trigger is held, not once.
+    /// Runs every physics step while overlapping; the flat bonus is added once, when the trick's
+    /// flag is first set.
     /// </summary>
     public void OnTriggerStay2D(Collider2D joy)
     {
@@ -122,8 +122,8 @@ public class TricksManager : MonoBehaviour
         {
             Debug.Log("TAIL");
             trick1.text = "TAIL";
+            if (!tail) ScoreManager.scoreCount += 10;
             tail = true;
-            ScoreManager.scoreCount += 10;
 
 
             scoreIncreasing = true;
@@ -136,8 +136,8 @@ public class TricksManager : MonoBehaviour
         {
             print("NOSE");
             trick1.text = "NOSE";
+            if (!nose) ScoreManager.scoreCount += 15;
             nose = true;
-            ScoreManager.scoreCount += 15;
 
             scoreIncreasing = true;
 
@@ -148,8 +148,8 @@ public class TricksManager : MonoBehaviour
         {
             print("SAFETY");
             trick1.text = "SAFETY";
+            if (!safety) ScoreManager.scoreCount += 11;
             safety = true;
-            ScoreManager.scoreCount += 11;
 
 
             scoreIncreasing = true;
@@ -162,8 +162,8 @@ public class TricksManager : MonoBehaviour
         {
             print("SUPERMAN");
             trick1.text = "SUPERMAN";
+            if (!superman) ScoreManager.scoreCount += 10;
             superman = true;
-            ScoreManager.scoreCount += 10;
 
 
             scoreIncreasing = true;
@@ -175,8 +175,8 @@ public class TricksManager : MonoBehaviour
         {
             print("JAPAN");
             trick1.text = "JAPAN";
+            if (!japan) ScoreManager.scoreCount += 16;
             japan = true;
-            ScoreManager.scoreCount += 16;
 
 
             scoreIncreasing = true;
@@ -189,8 +189,8 @@ public class TricksManager : MonoBehaviour
         {
             print("TRUCKDRIVER");
             trick1.text = "TRUCK DRIVER";
+            if (!truckDriver) ScoreManager.scoreCount += 17;
             truckDriver = true;
-            ScoreManager.scoreCount += 17;
 
 
             scoreIncreasing = true;
@@ -214,8 +214,8 @@ public class TricksManager : MonoBehaviour
         {
             print("EAGLE");
             trick1.text = "EAGLE";
+            if (!eagle) ScoreManager.scoreCount += 16;
             eagle = true;
-            ScoreManager.scoreCount += 16;
 
 
             scoreIncreasing = true;
@@ -230,8 +230,8 @@ public class TricksManager : MonoBehaviour
         {
             print("NUGGET");
             trick1.text = "NUGGET";
+            if (!BoxUp) ScoreManager.scoreCount += 16;
             BoxUp = true;
-            ScoreManager.scoreCount += 16;
 
 
             scoreIncreasing = true;
@@ -244,9 +244,9 @@ public class TricksManager : MonoBehaviour
         {
             print("DOWNSOUL");
             trick1.text = "DOWNSOUL";
+            if (!BoxDown) ScoreManager.scoreCount += 16;
             BoxDown = true;
 
-            ScoreManager.scoreCount += 16;
             scoreIncreasing = true;
 
 
@@ -258,9 +258,9 @@ public class TricksManager : MonoBehaviour
         {
             print("NOSE SLIDE");
             trick1.text = "NOSE SLIDE";
+            if (!BoxForward) ScoreManager.scoreCount += 16;
             BoxForward = true;
 
-            ScoreManager.scoreCount += 16;
             scoreIncreasing = true;
 
             doingTrickBox = true;
@@ -271,9 +271,9 @@ public class TricksManager : MonoBehaviour
         {
             print("TAIL SLIDE");
             trick1.text = "TAIL SLIDE";
+            if (!BoxBack) ScoreManager.scoreCount += 16;
             BoxBack = true;
 
-            ScoreManager.scoreCount += 16;
             scoreIncreasing = true;
 
             doingTrickBox = true;

@@ -63,6 +63,7 @@ public class JobTests
         {
             float before = ScoreManager.scoreCount;
             Stay(l, tag);
+            Stay(l, tag);
             Assert.Equal(name, l.trick1.text);
             Assert.Equal(before + bonus, ScoreManager.scoreCount);
             Assert.True(l.tricks.doingTrick);
@@ -102,6 +103,7 @@ public class JobTests
         foreach (var (tag, name) in tricks)
         {
             float before = ScoreManager.scoreCount;
+            Stay(l, tag);
             Stay(l, tag);
             Assert.Equal(name, l.trick1.text);
             Assert.Equal(before + 16, ScoreManager.scoreCount);
@@ -282,7 +284,7 @@ public class JobTests
     }
 
     [Fact]
-    public void WhalePlaysWhenThePlayerEntersAndStopsWhenAnythingLeaves()
+    public void WhalePlaysWhileThePlayerIsInside()
     {
         var l = Fresh();
         Assert.False(l.whaleEffect.isPlaying);
@@ -290,7 +292,7 @@ public class JobTests
         Assert.False(l.whaleEffect.isPlaying);
         Enter(l.whaleEffect, l.riderCollider);
         Assert.True(l.whaleEffect.isPlaying);
-        Exit(l.whaleEffect, l.ground);
+        Exit(l.whaleEffect, l.riderCollider);
         Assert.False(l.whaleEffect.isPlaying);
     }
 
@@ -373,11 +375,13 @@ public class JobTests
     {
         var l = Fresh();
         var knob = (RectTransform)l.knob.transform;
-        l.joystick.OnPointerDown(Touch(225, 150));
+        l.joystick.OnPointerDown(Touch());
+        Assert.Equal(0f, l.joystick.InputDirection.magnitude);
+        l.joystick.OnPointerDown(Touch(75, 0));
         Assert.Equal(0.5f, l.joystick.InputDirection.x, 3);
         Assert.Equal(0f, l.joystick.InputDirection.z, 3);
         Assert.Equal(50f, knob.anchoredPosition.x, 3);
-        l.joystick.OnDrag(Touch(300, 300));
+        l.joystick.OnDrag(Touch(150, 150));
         Assert.Equal(0.7071f, l.joystick.InputDirection.x, 3);
         Assert.Equal(0.7071f, l.joystick.InputDirection.z, 3);
         Assert.Equal(70.71f, knob.anchoredPosition.y, 2);

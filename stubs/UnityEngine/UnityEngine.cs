@@ -102,7 +102,7 @@ namespace UnityEngine
 
     public class RectTransform : Transform
     {
-        public Vector2 sizeDelta, pivot, anchoredPosition;
+        public Vector2 sizeDelta, anchoredPosition, pivot = new Vector2(0.5f, 0.5f);
     }
 
     public class Behaviour : Component
