@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using System.Security.Cryptography;
-
 
 /// <summary>
 /// Smaller landing particle effect for a mid landing below a speed of 15.

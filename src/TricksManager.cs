@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using System.Security.Cryptography;
 
 /// <summary>
 /// Tracks which grab or box trick the rider is in, adds points, names the trick on screen and posts
