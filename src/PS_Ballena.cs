@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -31,11 +30,6 @@ public class PS_Ballena : MonoBehaviour {
     // OnTriggerExit2D is called when the Collider2D other has stopped touching the trigger
     void OnTriggerExit2D(Collider2D col)
     {
-        if (col == null)
-        {
-            throw new ArgumentNullException(nameof(col));
-        }
-
         if (col.gameObject.tag == "Player" && pSBallena.isPlaying)
         {
             pSBallena.Stop();
