@@ -18,9 +18,9 @@ public class Crushed : MonoBehaviour
     }
 
     /// OnTriggerEnter is called when the Collider other enters the trigger
-    void OnTriggerEnter2D(Collider2D crushed)
+    void OnTriggerEnter2D(Collider2D col)
     {
-        if (crushed.gameObject.tag == "LevelContact")
+        if (col.gameObject.tag == "LevelContact")
         {
             player.crushed = true;
             player.crushedLevelContact = true;

@@ -113,11 +113,11 @@ public class TricksManager : MonoBehaviour
     /// Runs every physics step while overlapping; the flat bonus is added once, when the trick's
     /// flag is first set.
     /// </summary>
-    public void OnTriggerStay2D(Collider2D joy)
+    public void OnTriggerStay2D(Collider2D col)
     {
 
         // Grab tricks require the air-trick state; box tricks below require the box state instead.
-        if (joy.gameObject.tag == "Trick01" && player.JumpOnTricksOn)
+        if (col.gameObject.tag == "Trick01" && player.JumpOnTricksOn)
         {
             Debug.Log("TAIL");
             trick1.text = "TAIL";
@@ -131,7 +131,7 @@ public class TricksManager : MonoBehaviour
 
             NotificationCenter.DefaultCenter().PostNotification(this, "Trick01");
         }
-        else if (joy.gameObject.tag == "Trick02" && player.JumpOnTricksOn)
+        else if (col.gameObject.tag == "Trick02" && player.JumpOnTricksOn)
         {
             print("NOSE");
             trick1.text = "NOSE";
@@ -143,7 +143,7 @@ public class TricksManager : MonoBehaviour
             doingTrick = true;
             NotificationCenter.DefaultCenter().PostNotification(this, "Trick02");
         }
-        else if (joy.gameObject.tag == "Trick03" && player.JumpOnTricksOn)
+        else if (col.gameObject.tag == "Trick03" && player.JumpOnTricksOn)
         {
             print("SAFETY");
             trick1.text = "SAFETY";
@@ -157,7 +157,7 @@ public class TricksManager : MonoBehaviour
             NotificationCenter.DefaultCenter().PostNotification(this, "Trick03");
         }
 
-        else if (joy.gameObject.tag == "Trick04" && player.JumpOnTricksOn)
+        else if (col.gameObject.tag == "Trick04" && player.JumpOnTricksOn)
         {
             print("SUPERMAN");
             trick1.text = "SUPERMAN";
@@ -170,7 +170,7 @@ public class TricksManager : MonoBehaviour
             doingTrick = true;
             NotificationCenter.DefaultCenter().PostNotification(this, "Trick04");
         }
-        else if (joy.gameObject.tag == "Trick05" && player.JumpOnTricksOn)
+        else if (col.gameObject.tag == "Trick05" && player.JumpOnTricksOn)
         {
             print("JAPAN");
             trick1.text = "JAPAN";
@@ -184,7 +184,7 @@ public class TricksManager : MonoBehaviour
             NotificationCenter.DefaultCenter().PostNotification(this, "Trick05");
         }
 
-        else if (joy.gameObject.tag == "Trick06" && player.JumpOnTricksOn)
+        else if (col.gameObject.tag == "Trick06" && player.JumpOnTricksOn)
         {
             print("TRUCKDRIVER");
             trick1.text = "TRUCK DRIVER";
@@ -197,7 +197,7 @@ public class TricksManager : MonoBehaviour
             doingTrick = true;
             NotificationCenter.DefaultCenter().PostNotification(this, "Trick06");
         }
-        else if (joy.gameObject.tag == "Trick07" && player.JumpOnTricksOn)
+        else if (col.gameObject.tag == "Trick07" && player.JumpOnTricksOn)
         {
             // This trick adds no flat bonus, only the per-second rate.
             print("DOUBLETAIL");
@@ -209,7 +209,7 @@ public class TricksManager : MonoBehaviour
             doingTrick = true;
             NotificationCenter.DefaultCenter().PostNotification(this, "Trick07");
         }
-        else if (joy.gameObject.tag == "Trick08" && player.JumpOnTricksOn)
+        else if (col.gameObject.tag == "Trick08" && player.JumpOnTricksOn)
         {
             print("EAGLE");
             trick1.text = "EAGLE";
@@ -225,7 +225,7 @@ public class TricksManager : MonoBehaviour
 
         //-------------------------------------------------borderes de cajones
 
-        else if (joy.gameObject.tag == "TrickBoxUp" && player.JumpOffTricksBoxOnNoFrontBack)
+        else if (col.gameObject.tag == "TrickBoxUp" && player.JumpOffTricksBoxOnNoFrontBack)
         {
             print("NUGGET");
             trick1.text = "NUGGET";
@@ -239,7 +239,7 @@ public class TricksManager : MonoBehaviour
             NotificationCenter.DefaultCenter().PostNotification(this, "TrickBoxUp");
         }
 
-        else if (joy.gameObject.tag == "TrickBoxDown" && player.JumpOffTricksBoxOnNoFrontBack)
+        else if (col.gameObject.tag == "TrickBoxDown" && player.JumpOffTricksBoxOnNoFrontBack)
         {
             print("DOWNSOUL");
             trick1.text = "DOWNSOUL";
@@ -253,7 +253,7 @@ public class TricksManager : MonoBehaviour
             NotificationCenter.DefaultCenter().PostNotification(this, "TrickBoxDown");
         }
 
-        else if (joy.gameObject.tag == "TrickBoxForward" && player.JumpOffTricksBoxOnNoFrontBack)
+        else if (col.gameObject.tag == "TrickBoxForward" && player.JumpOffTricksBoxOnNoFrontBack)
         {
             print("NOSE SLIDE");
             trick1.text = "NOSE SLIDE";
@@ -266,7 +266,7 @@ public class TricksManager : MonoBehaviour
             NotificationCenter.DefaultCenter().PostNotification(this, "TrickBoxForward");
         }
 
-        else if (joy.gameObject.tag == "TrickBoxBack" && player.JumpOffTricksBoxOnNoFrontBack)
+        else if (col.gameObject.tag == "TrickBoxBack" && player.JumpOffTricksBoxOnNoFrontBack)
         {
             print("TAIL SLIDE");
             trick1.text = "TAIL SLIDE";
@@ -285,11 +285,11 @@ public class TricksManager : MonoBehaviour
     /// Leaving any trick trigger stops the per-second score, even if another trick trigger is still
     /// overlapped.
     /// </summary>
-    public void OnTriggerExit2D(Collider2D joy)
+    public void OnTriggerExit2D(Collider2D col)
     {
 
 
-        switch (joy.gameObject.tag)
+        switch (col.gameObject.tag)
         {
             case "Trick01":
                 scoreIncreasing = false;
