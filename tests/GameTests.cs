@@ -5,7 +5,7 @@ using Xunit;
 
 // The scripts share static state (score, stars, notifications, the engine's objects, PlayerPrefs):
 // one class, so the tests run one at a time, each from a fresh scene.
-public class JobTests
+public class GameTests
 {
     public class Listener : MonoBehaviour
     {
