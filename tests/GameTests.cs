@@ -291,6 +291,7 @@ public class GameTests
         Enter(l.whaleEffect, l.ground);
         Assert.False(l.whaleEffect.isPlaying);
         Enter(l.whaleEffect, l.riderCollider);
+        Exit(l.whaleEffect, l.ground);
         Assert.True(l.whaleEffect.isPlaying);
         Exit(l.whaleEffect, l.riderCollider);
         Assert.False(l.whaleEffect.isPlaying);
